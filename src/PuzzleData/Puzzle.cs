@@ -20,3 +20,12 @@ public enum Rotacija{
 };
 
 }
+
+//pripada "empty_LevelControl" u sceni igre
+public class Puzzle : MonoBehaviour
+{
+	public bool take;
+	//velicina komadica kad miruje, podesena na objektu scene
+	public float Sx, Sy;
+	public static bool madeMove;
+}

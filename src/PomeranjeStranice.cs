@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//Pomeranje stranice galerije
+public class PomeranjeStranice : MonoBehaviour
+{
+	public static bool pomeramoStranicu;
+}
