@@ -52,13 +52,14 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Destroys every object, kept or not, and stops every coroutine.</summary>
+        /// <summary>Destroys every object, kept or not, stops every coroutine and sets the clock to 0.</summary>
         public static void Clear()
         {
             foreach (GameObject go in objects.Where(go => go.transform.parent == null).ToList())
                 Remove(go);
             routines.Clear();
             levelToLoad = null;
+            time = 0;
         }
 
         static List<MonoBehaviour> Behaviours() => objects.Where(go => go.activeInHierarchy)
