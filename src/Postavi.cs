@@ -55,17 +55,18 @@ public class Postavi : MonoBehaviour {
             Debug.Log("-----> Treba da je ucitao sliku");
             GameObject.Find("Main Camera").GetComponent <GalleryScene>().CallIntro();
 
-            // The texture is sized from the loaded image with no mipmaps; LoadImageIntoTexture
-            // then fills it and Apply uploads it.
-            teks = new Texture2D(www.texture.width, www.texture.height, TextureFormat.ARGB32, false);
+            // The texture has no mipmaps; LoadImageIntoTexture sizes and fills it and Apply uploads
+            // it. The last picture's texture is freed.
+            Destroy(teks);
+            teks = new Texture2D(2, 2, TextureFormat.ARGB32, false);
             www.LoadImageIntoTexture(teks);
             teks.Apply();
 
 
             // The height always ends up as 0.2 and the width as aspect/5, so a 1000x500 image
             // gives x = 0.4, z = 0.2.
-            gameObject.transform.localScale = new Vector3((float)www.texture.width / (www.texture.height * 5.0f), gameObject.transform.localScale.y,
-                (float)www.texture.height / (www.texture.height * 5.0f));
+            gameObject.transform.localScale = new Vector3((float)teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
+                (float)teks.height / (teks.height * 5.0f));
             GetComponent<Renderer>().material.mainTexture = teks;
 
             if (teks != null)

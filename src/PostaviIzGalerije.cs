@@ -67,15 +67,17 @@ public class PostaviIzGalerije : MonoBehaviour
             }
             else
             {
-                teks = new Texture2D(www.texture.width, www.texture.height, TextureFormat.ARGB32, false);
+                // LoadImageIntoTexture sizes the texture; the last picture's texture is freed.
+                Destroy(teks);
+                teks = new Texture2D(2, 2, TextureFormat.ARGB32, false);
                 www.LoadImageIntoTexture(teks);
 
                 teks.Apply();
 
                 // Same scaling as in Postavi: z is always 0.2 and x is the aspect ratio divided by
                 // 5.
-                gameObject.transform.localScale = new Vector3((float)www.texture.width / (www.texture.height * 5.0f), gameObject.transform.localScale.y,
-                    (float)www.texture.height / (www.texture.height * 5.0f));
+                gameObject.transform.localScale = new Vector3((float)teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
+                    (float)teks.height / (teks.height * 5.0f));
             }
 
             GetComponent<Renderer>().material.mainTexture = teks;

@@ -22,6 +22,7 @@ namespace UnityEngine
         {
             if (o is GameObject go) PlayerLoop.Remove(go);
             else if (o is Component c && c.gameObject.components.Remove(c)) c.destroyed = true;
+            else if (o is Texture) o.destroyed = true;
         }
 
         public static void DontDestroyOnLoad(Object o) => ((o as Component)?.gameObject ?? (GameObject)o).keep = true;

@@ -99,6 +99,9 @@ public class JobTests : StartTests
         Assert.Equal("(0.4, 1, 0.2)", GameObject.Find("AndroidSlika").transform.localScale.ToString());
         Assert.True(PodesiScenu.SetPhoneImage && PostaviIzGalerije.phoneImage);
         Assert.Same(picture, Renderer("PrevewSlike").material.mainTexture);
+        Run("send AndroidSlika PostaviSliku " + PhonePicture, "wait 0.1");
+        Assert.False(picture);
+        Assert.True(Renderer("AndroidSlika").material.mainTexture);
     }
 
     [Fact]
