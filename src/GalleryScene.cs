@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Xml.Serialization;
 using System.Collections.Generic;
 using UnityEngine.Advertisements;
 
@@ -30,7 +29,7 @@ public class GalleryScene : MonoBehaviour
 	public string imeObjekta = " ", imeSlikeOtkljucane = "empty";
 	public int values = 32;
 	public bool bUp = true;
-	public Vector3 offset = new Vector3(0.0f, 0.0f, 0.0f);
+	public Vector3 offset = Vector3.zero;
 	private float rotationAngle = 0f;
 	private Quaternion startRotationPos;
 	public bool ActivePageMove = false, rollNow = false;
@@ -631,13 +630,6 @@ public class GalleryScene : MonoBehaviour
     /// </summary>
     public void CallIntro()
     {
-        try
-        {
-        }
-        catch
-        {
-        }
-		
         PodesiScenu.introScene = false;
         PlayerPrefs.SetString("LoadGame", "No");
         // Uses the current imeObjekta. When called from proveriPobedu or ActivatePhoto, this is
@@ -701,7 +693,7 @@ public class GalleryScene : MonoBehaviour
         {
             if (PlayerPrefs.GetString(zakljucaneSlike[i].transform.name, "zakljucan") == "otkljucan")
             {
-                if (zakljucaneSlike[i].transform.childCount > 0 && zakljucaneSlike[i].transform.FindChild("Kupi").GetComponent<SpriteRenderer>().enabled == true)
+                if (zakljucaneSlike[i].transform.childCount > 0 && zakljucaneSlike[i].transform.FindChild("Kupi").GetComponent<SpriteRenderer>().enabled)
                 {
                     zakljucaneSlike[i].transform.FindChild("Kupi").GetComponent<SpriteRenderer>().enabled = false;
                 }
