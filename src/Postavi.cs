@@ -32,7 +32,7 @@ public class Postavi : MonoBehaviour {
     }
 
     //_______________________________________________________________________________________________________________________________
-    #region MEsages
+    #region Messages
 
     IEnumerator PostaviSliku(string path)
     {
@@ -65,8 +65,8 @@ public class Postavi : MonoBehaviour {
 
             // The height always ends up as 0.2 and the width as aspect/5, so a 1000x500 image
             // gives x = 0.4, z = 0.2.
-            gameObject.transform.localScale = new Vector3((float)teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
-                (float)teks.height / (teks.height * 5.0f));
+            gameObject.transform.localScale = new Vector3(teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
+                teks.height / (teks.height * 5.0f));
             GetComponent<Renderer>().material.mainTexture = teks;
 
             if (teks != null)

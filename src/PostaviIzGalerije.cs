@@ -35,7 +35,7 @@ public class PostaviIzGalerije : MonoBehaviour
     }
 
     //_______________________________________________________________________________________________________________________________
-    #region MEsages
+    #region Messages
 
     IEnumerator PostaviSliku(string path)
     {
@@ -76,8 +76,8 @@ public class PostaviIzGalerije : MonoBehaviour
 
                 // Same scaling as in Postavi: z is always 0.2 and x is the aspect ratio divided by
                 // 5.
-                gameObject.transform.localScale = new Vector3((float)teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
-                    (float)teks.height / (teks.height * 5.0f));
+                gameObject.transform.localScale = new Vector3(teks.width / (teks.height * 5.0f), gameObject.transform.localScale.y,
+                    teks.height / (teks.height * 5.0f));
             }
 
             GetComponent<Renderer>().material.mainTexture = teks;
